@@ -379,31 +379,31 @@ namespace LuckyWeChart
             {
                 case 1:
                     l_1.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 2:
                     l_1.Visible = true;
                     l_2.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 3:
                     l_1.Visible = true;
                     l_2.Visible = true;
                     l_3.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 4:
                     l_1.Visible = true;
                     l_2.Visible = true;
                     l_3.Visible = true;
                     l_4.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 5:
                     l_1.Visible = true;
@@ -411,11 +411,11 @@ namespace LuckyWeChart
                     l_3.Visible = true;
                     l_4.Visible = true;
                     l_5.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 6:
                     l_1.Visible = true;
@@ -424,12 +424,12 @@ namespace LuckyWeChart
                     l_4.Visible = true;
                     l_5.Visible = true;
                     l_6.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_6.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_6.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 7:
                     l_1.Visible = true;
@@ -439,13 +439,13 @@ namespace LuckyWeChart
                     l_5.Visible = true;
                     l_6.Visible = true;
                     l_7.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_6.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_7.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_6.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_7.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 8:
                     l_1.Visible = true;
@@ -456,14 +456,14 @@ namespace LuckyWeChart
                     l_6.Visible = true;
                     l_7.Visible = true;
                     l_8.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_6.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_7.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_8.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_6.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_7.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_8.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 9:
                     l_1.Visible = true;
@@ -475,15 +475,15 @@ namespace LuckyWeChart
                     l_7.Visible = true;
                     l_8.Visible = true;
                     l_9.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_6.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_7.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_8.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_9.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_6.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_7.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_8.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_9.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
                 case 10:
                     l_1.Visible = true;
@@ -496,16 +496,16 @@ namespace LuckyWeChart
                     l_8.Visible = true;
                     l_9.Visible = true;
                     l_10.Visible = true;
-                    l_1.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_2.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_3.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_4.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_5.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_6.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_7.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_8.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_9.Text = l_users[rs.Next(0, l_users.Count - 1)];
-                    l_10.Text = l_users[rs.Next(0, l_users.Count - 1)];
+                    l_1.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_2.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_3.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_4.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_5.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_6.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_7.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_8.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_9.Text = l_users[rs.Next(0, l_users.Count)];
+                    l_10.Text = l_users[rs.Next(0, l_users.Count)];
                     break;
             }
         }
