@@ -54,6 +54,10 @@ namespace LuckyWeChart
         private void btn_chou_Click(object sender, EventArgs e)
         {
             miaoshu = 6;
+            // A countdown still running from an earlier click stops here, so it never ticks on
+            // with the list that this click reads.
+            this.t1.Stop();
+            this.t2.Stop();
 
             // Hide every result label so names left over from a larger earlier draw are not shown
             // during this one.
@@ -81,7 +85,7 @@ namespace LuckyWeChart
                 // Equality is rejected. With 5 winners, at least 6 members are needed.
                 if (l_users != null && l_users.Count > int.Parse(txt_sl.Text))
                 {
-                    Info(string.Format("提取成功群成员", l_users.Count));
+                    Info(string.Format("提取成功群成员{0}人", l_users.Count));
                     this.t1.Enabled = true;
                     this.t1.Start();
                     this.t2.Enabled = true;
@@ -111,7 +115,7 @@ namespace LuckyWeChart
         private void ChouJiang(int sl, List<string> users)
         {
             // The indexes are distinct because users.Count exceeds sl, and this is checked before
-            // the timers start.
+            // the timers start and again at draw time.
             int[] iii = GetRandomArray(sl, 0, users.Count);
             switch (sl)
             {
@@ -373,8 +377,9 @@ namespace LuckyWeChart
         private void t1_Tick(object sender, EventArgs e)
         {
             // Re-read on every tick, so the number of cycling labels follows the box as it is at
-            // that moment.
-            int sl = int.Parse(txt_sl.Text);
+            // that moment. An empty box reads as 0, and no label cycles.
+            int sl = 0;
+            int.TryParse(txt_sl.Text, out sl);
             switch (sl)
             {
                 case 1:
@@ -530,10 +535,18 @@ namespace LuckyWeChart
                 this.t2.Enabled = false;
                 this.t2.Stop();
 
-                // Uses the count in the box at draw time, not the value checked at click.
-                ChouJiang(int.Parse(txt_sl.Text), l_users);
+                // Uses the count in the box at draw time, not the value checked at click, so it is
+                // checked again here.
+                if (ZhunBeiChouJiang() && l_users.Count > int.Parse(txt_sl.Text))
+                {
+                    ChouJiang(int.Parse(txt_sl.Text), l_users);
 
-                Info(string.Format("已开奖"));
+                    Info(string.Format("已开奖"));
+                }
+                else
+                {
+                    Info(string.Format("请设置正确的抽奖数量"));
+                }
             }
         }
 

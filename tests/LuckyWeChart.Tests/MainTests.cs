@@ -118,7 +118,7 @@ namespace LuckyWeChart.Tests
             string[] names = { "张伟", "李娜", "王芳", "Tom", "刘洋" };
             Main f = Open(names);
             Draw(f, "3");
-            Assert.Equal("提取成功群成员", Info(f));
+            Assert.Equal("提取成功群成员5人", Info(f));
             Tick(f, "t1");
             Tick(f, "t2");
             Assert.Equal("5秒后开奖", Info(f));
@@ -145,6 +145,18 @@ namespace LuckyWeChart.Tests
             }
             Draw(f, "3");
             Assert.Equal("抽奖数量比群成员还多", Info(f));
+            // The count is emptied, then raised to the member count, during the countdown.
+            Draw(f, "2");
+            Get<TextBox>(f, "txt_sl").Text = "";
+            Tick(f, "t1");
+            Get<TextBox>(f, "txt_sl").Text = "3";
+            for (int i = 0; i < 6; i++)
+            {
+                Tick(f, "t2");
+            }
+            Assert.Equal("请设置正确的抽奖数量", Info(f));
+            // A refused click stops the countdown of the click before.
+            Draw(f, "2");
             WritePage();
             Get<Button>(f, "btn_re").PerformClick();
             Draw(f, "1");
