@@ -116,36 +116,36 @@ namespace LuckyWeChart
         {
             // The indexes are distinct because users.Count exceeds sl, and this is checked before
             // the timers start and again at draw time.
-            int[] iii = GetRandomArray(sl, 0, users.Count);
+            int[] indexes = GetRandomArray(sl, 0, users.Count);
             switch (sl)
             {
                 case 1:
                     l_1.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
                     break;
                 case 2:
                     l_1.Visible = true;
                     l_2.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
                     break;
                 case 3:
                     l_1.Visible = true;
                     l_2.Visible = true;
                     l_3.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
                     break;
                 case 4:
                     l_1.Visible = true;
                     l_2.Visible = true;
                     l_3.Visible = true;
                     l_4.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
                     break;
                 case 5:
                     l_1.Visible = true;
@@ -153,11 +153,11 @@ namespace LuckyWeChart
                     l_3.Visible = true;
                     l_4.Visible = true;
                     l_5.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
                     break;
                 case 6:
                     l_1.Visible = true;
@@ -166,12 +166,12 @@ namespace LuckyWeChart
                     l_4.Visible = true;
                     l_5.Visible = true;
                     l_6.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
-                    l_6.Text = users[iii[5]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
+                    l_6.Text = users[indexes[5]].ToString();
                     break;
                 case 7:
                     l_1.Visible = true;
@@ -181,13 +181,13 @@ namespace LuckyWeChart
                     l_5.Visible = true;
                     l_6.Visible = true;
                     l_7.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
-                    l_6.Text = users[iii[5]].ToString();
-                    l_7.Text = users[iii[6]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
+                    l_6.Text = users[indexes[5]].ToString();
+                    l_7.Text = users[indexes[6]].ToString();
                     break;
                 case 8:
                     l_1.Visible = true;
@@ -198,14 +198,14 @@ namespace LuckyWeChart
                     l_6.Visible = true;
                     l_7.Visible = true;
                     l_8.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
-                    l_6.Text = users[iii[5]].ToString();
-                    l_7.Text = users[iii[6]].ToString();
-                    l_8.Text = users[iii[7]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
+                    l_6.Text = users[indexes[5]].ToString();
+                    l_7.Text = users[indexes[6]].ToString();
+                    l_8.Text = users[indexes[7]].ToString();
                     break;
                 case 9:
                     l_1.Visible = true;
@@ -217,15 +217,15 @@ namespace LuckyWeChart
                     l_7.Visible = true;
                     l_8.Visible = true;
                     l_9.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
-                    l_6.Text = users[iii[5]].ToString();
-                    l_7.Text = users[iii[6]].ToString();
-                    l_8.Text = users[iii[7]].ToString();
-                    l_9.Text = users[iii[8]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
+                    l_6.Text = users[indexes[5]].ToString();
+                    l_7.Text = users[indexes[6]].ToString();
+                    l_8.Text = users[indexes[7]].ToString();
+                    l_9.Text = users[indexes[8]].ToString();
                     break;
                 case 10:
                     l_1.Visible = true;
@@ -238,16 +238,16 @@ namespace LuckyWeChart
                     l_8.Visible = true;
                     l_9.Visible = true;
                     l_10.Visible = true;
-                    l_1.Text = users[iii[0]].ToString();
-                    l_2.Text = users[iii[1]].ToString();
-                    l_3.Text = users[iii[2]].ToString();
-                    l_4.Text = users[iii[3]].ToString();
-                    l_5.Text = users[iii[4]].ToString();
-                    l_6.Text = users[iii[5]].ToString();
-                    l_7.Text = users[iii[6]].ToString();
-                    l_8.Text = users[iii[7]].ToString();
-                    l_9.Text = users[iii[8]].ToString();
-                    l_10.Text = users[iii[9]].ToString();
+                    l_1.Text = users[indexes[0]].ToString();
+                    l_2.Text = users[indexes[1]].ToString();
+                    l_3.Text = users[indexes[2]].ToString();
+                    l_4.Text = users[indexes[3]].ToString();
+                    l_5.Text = users[indexes[4]].ToString();
+                    l_6.Text = users[indexes[5]].ToString();
+                    l_7.Text = users[indexes[6]].ToString();
+                    l_8.Text = users[indexes[7]].ToString();
+                    l_9.Text = users[indexes[8]].ToString();
+                    l_10.Text = users[indexes[9]].ToString();
                     break;
             }
         }
@@ -260,30 +260,30 @@ namespace LuckyWeChart
         public int[] GetRandomArray(int Number, int minNum, int maxNum)
         {
             int j;
-            int[] b = new int[Number];
+            int[] indexes = new int[Number];
             // Pre-fill with -1 because the array would otherwise start as zeros. Contains would
             // then treat index 0 as already taken, so member 0 could never be drawn.
             for (j = 0; j < Number; j++)
             {
-                b[j] = -1;
+                indexes[j] = -1;
             }
             for (j = 0; j < Number; j++)
             {
-                b[j] = GetInt(b, maxNum);
+                indexes[j] = GetInt(indexes, maxNum);
             }
-            return b;
+            return indexes;
         }
 
         /// <summary>
-        /// Rejection sampling. Redraws until it gets an index not yet in iiis. Each retry adds a
+        /// Rejection sampling. Redraws until it gets an index not yet in indexes. Each retry adds a
         /// stack frame, so the expected depth grows as Number approaches max.
         /// </summary>
-        private int GetInt(int[] iiis, int max)
+        private int GetInt(int[] indexes, int max)
         {
             int i = rs.Next(0, max);
-            if (iiis.Contains(i))
+            if (indexes.Contains(i))
             {
-                return GetInt(iiis, max);
+                return GetInt(indexes, max);
             }
             else
             {
