@@ -93,16 +93,16 @@ namespace LuckyWeChart
                 }
                 else if (l_users != null && l_users.Count <= int.Parse(txt_sl.Text))
                 {
-                    Info(string.Format("抽奖数量比群成员还多"));
+                    Info("抽奖数量比群成员还多");
                 }
                 else
                 {
-                    Info(string.Format("未提取到群成员信息"));
+                    Info("未提取到群成员信息");
                 }
             }
             else
             {
-                Info(string.Format("请设置正确的抽奖数量"));
+                Info("请设置正确的抽奖数量");
             }
 
 
@@ -297,18 +297,9 @@ namespace LuckyWeChart
         /// </summary>
         private bool ZhunBeiChouJiang()
         {
-            bool b = false;
             int sl = 0;
             int.TryParse(txt_sl.Text, out sl);
-            if (sl > 0 && sl <= 10)
-            {
-                b = true;
-            }
-            else
-            {
-                b = false;
-            }
-            return b;
+            return sl > 0 && sl <= 10;
         }
 
         private void Info(string info)
@@ -356,10 +347,9 @@ namespace LuckyWeChart
         /// </summary>
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar != (char)(Keys.Back))
+            if (e.KeyChar != (char)Keys.Back)
             {
-                int l = txt_sl.Text.Length;
-                if (l < 1 && e.KeyChar == (char)48)
+                if (txt_sl.Text.Length < 1 && e.KeyChar == '0')
                 {
                     e.Handled = true;
                 }
@@ -541,11 +531,11 @@ namespace LuckyWeChart
                 {
                     ChouJiang(int.Parse(txt_sl.Text), l_users);
 
-                    Info(string.Format("已开奖"));
+                    Info("已开奖");
                 }
                 else
                 {
-                    Info(string.Format("请设置正确的抽奖数量"));
+                    Info("请设置正确的抽奖数量");
                 }
             }
         }
